@@ -60,8 +60,7 @@ namespace TrailBlazer
                     return r;
                 }
 
-                // Non-ASCII bytes decode to '?'.
-                string html = System.Text.Encoding.ASCII.GetString(htmlDataByteArray);
+                string html = System.Text.Encoding.UTF8.GetString(htmlDataByteArray);
 
                 var doc = new HtmlAgilityPack.HtmlDocument();
                 doc.LoadHtml(html);

@@ -55,8 +55,7 @@ namespace TrailBlazer
                     return r;
                 }
 
-                // Non-ASCII bytes decode to '?'.
-                string html = System.Text.Encoding.ASCII.GetString(htmlDataByteArray);
+                string html = System.Text.Encoding.UTF8.GetString(htmlDataByteArray);
 
                 var doc = new HtmlAgilityPack.HtmlDocument();
                 doc.LoadHtml(html);
@@ -124,14 +123,17 @@ namespace TrailBlazer
                 }
             }
 
-            // There is no 1080/720/480 fallback here. The first href containing the configured
-            // Definition text wins, so "Best Available" only matches an href containing those
-            // words.
-            foreach (string s in links)
+            // The same rule as trailerFetch: "Best Available" tries 1080, then 720, then 480, each
+            // over the whole list; any other value is text that the first matching href contains.
+            string[] wanted = definition == "Best Available" ? new string[] { "1080", "720", "480" } : new string[] { definition };
+            foreach (string w in wanted)
             {
-                if (s.Contains(definition))
+                foreach (string s in links)
                 {
-                    return s;
+                    if (s.Contains(w))
+                    {
+                        return s;
+                    }
                 }
             }
 

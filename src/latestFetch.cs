@@ -39,7 +39,7 @@ namespace TrailBlazer
             }
 
             {
-                string html = System.Text.Encoding.ASCII.GetString(htmlDataByteArray);
+                string html = System.Text.Encoding.UTF8.GetString(htmlDataByteArray);
 
                 var doc = new HtmlAgilityPack.HtmlDocument();
 
