@@ -97,14 +97,18 @@ namespace TrailBlazer
                 }
             }
 
-            // Only the first img src under .topTableImage is used.
+            // Only the first img src under .topTableImage is used; a page without one keeps the
+            // fallback image.
+            if (links.Count == 0)
+                return img;
             string imgUrl = links[0];
             try
             {
                 WebClient wc = new WebClient();
-                Stream str = wc.OpenRead(new Uri(imgUrl));
-                img = Image.FromStream(str);
-                str.Close();
+                using (Stream str = wc.OpenRead(new Uri(imgUrl)))
+                {
+                    img = Image.FromStream(str);
+                }
             }
             catch
             {

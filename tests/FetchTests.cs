@@ -44,11 +44,14 @@ namespace TrailBlazer.Tests
         {
             MovieInfoObject unknown = new trailerFetch().makeHTML("no-such-movie");
             MovieInfoObject noPoster = new trailerFetch().makeHTML("night-harbor");
+            MovieInfoObject noPosterImage = new trailerFetch().makeHTML("the-last-lantern");
 
             Assert.Equal("NONE", unknown.tag);
             Assert.Null(unknown.poster);
             Assert.Equal("http://www.hd-trailers.net/trailers/night-harbor-720p.mov", noPoster.tag);
             Assert.Equal(TrailBlazer.Properties.Resources.dvdCase.Size, noPoster.poster.Size);
+            Assert.Equal("http://www.hd-trailers.net/trailers/the-last-lantern-1080p.mov", noPosterImage.tag);
+            Assert.Equal(TrailBlazer.Properties.Resources.dvdCase.Size, noPosterImage.poster.Size);
         }
 
         [Fact]
@@ -61,6 +64,10 @@ namespace TrailBlazer.Tests
             Assert.Equal("http://www.hd-trailers.net/posters/the-long-river.png", latest[0].MovieLatestPosterUrl);
             Assert.Equal("Amélie in Winter", latest[1].MovieLatestTitle);
             Assert.Equal("Blue Meridian", latest[9].MovieLatestTitle);
+
+            // A site that can't be reached gives no entries.
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1");
+            Assert.Empty(new latestFetch().fetchLatestHTML());
         }
 
         [Fact]
@@ -69,9 +76,12 @@ namespace TrailBlazer.Tests
             var latest = new latestFetch().fetchLatestHTML();
 
             MovieInfoObject mio = new trailerFetchLatest().makeHTML(latest[5].MovieLatestPageUrl);
+            MovieInfoObject noPosterImage = new trailerFetchLatest().makeHTML(latest[8].MovieLatestPageUrl);
 
             Assert.Equal("http://www.hd-trailers.net/trailers/the-glass-tower-1080p.mov", mio.tag);
             Assert.Equal(new Size(200, 300), mio.poster.Size);
+            Assert.Equal("http://www.hd-trailers.net/trailers/the-last-lantern-1080p.mov", noPosterImage.tag);
+            Assert.Equal(TrailBlazer.Properties.Resources.dvdCase.Size, noPosterImage.poster.Size);
         }
 
         /// <summary>

@@ -66,7 +66,7 @@ namespace TrailerSite
             else if (movie != null && path[0] == "movie")
             {
                 StringBuilder html = new StringBuilder("<html><body><h1>" + movie[1] + "</h1>\n");
-                html.Append("<div class=\"topTableImage\"><img src=\"" + site + "/posters/" + movie[0] + ".png\" /></div>\n<table><tr>\n");
+                html.Append("<div class=\"topTableImage\">" + (movie[3] == "none" ? "" : "<img src=\"" + site + "/posters/" + movie[0] + ".png\" />") + "</div>\n<table><tr>\n");
                 foreach (int resolution in movie[2].Split(' ').Select(int.Parse).OrderBy(r => r))
                 {
                     html.Append("<td class=\"bottomTableResolution\"><a href=\"" + site + "/trailers/" + movie[0] + "-" + resolution + "p.mov\">" + resolution + "p</a></td>\n");
