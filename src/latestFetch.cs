@@ -34,7 +34,8 @@ namespace TrailBlazer
                 }
                 catch
                 {
-
+                    // A page that can't be downloaded adds no entries.
+                    return movieLatestList;
                 }
             }
 
