@@ -46,10 +46,18 @@ namespace TrailBlazer
                     // Added before the trailer lookup, so folders without trailers still appear,
                     // with a null MovieTrailer.
                     collection.Add(m);
-                    // This folder is listed as an entry, but its subfolders are not read.
+                    // This folder, and any other whose subfolders can't be listed, is listed as an
+                    // entry, but its subfolders are not read.
                     if (!dirInfo.Name.Contains("System Volume Information"))
                     {
-                        dTrailer = dirInfo.GetDirectories();
+                        try
+                        {
+                            dTrailer = dirInfo.GetDirectories();
+                        }
+                        catch (UnauthorizedAccessException)
+                        {
+                            dTrailer = new System.IO.DirectoryInfo[0];
+                        }
                     }
                     else
                     {
