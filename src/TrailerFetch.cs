@@ -37,7 +37,6 @@ namespace TrailBlazer
                 try
                 {
                     httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-                    int size = (int)httpWebResponse.ContentLength;
                     httpWebResponse.Close();
                 }
                 catch

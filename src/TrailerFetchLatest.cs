@@ -32,7 +32,6 @@ namespace TrailBlazer
                 try
                 {
                     httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-                    int size = (int)httpWebResponse.ContentLength;
                     httpWebResponse.Close();
                 }
                 catch

@@ -24,8 +24,6 @@ namespace TrailBlazer
             string url = "http://www.hd-trailers.net/Page/1/";
             byte[] htmlDataByteArray = null;
             {
-                var uri = new Uri(url);
-
                 WebClient client = new WebClient();
                 client.Headers.Add("user-agent", "Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.2; .NET CLR 1.0.3705;)");
                 try
