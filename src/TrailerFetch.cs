@@ -80,15 +80,15 @@ namespace TrailBlazer
         #region Parse
         private Image getPoster()
         {
-            var hrefTags = Fizzler.Systems.HtmlAgilityPack.HtmlNodeSelection.QuerySelectorAll(document, ".topTableImage img");
-            var hrefTagsList = hrefTags.ToList();
+            var imgTags = Fizzler.Systems.HtmlAgilityPack.HtmlNodeSelection.QuerySelectorAll(document, ".topTableImage img");
+            var imgTagsList = imgTags.ToList();
             List<string> links = new List<string>();
 
             // Fallback image, also used when the download or decoding fails.
             Image img = TrailBlazer.Properties.Resources.dvdCase;
-            for (int i = 0; i < hrefTagsList.Count; i++)
+            for (int i = 0; i < imgTagsList.Count; i++)
             {
-                var att = hrefTagsList[i].Attributes;
+                var att = imgTagsList[i].Attributes;
                 foreach (HtmlAttribute s in att)
                 {
                     if (s.Name == "src")

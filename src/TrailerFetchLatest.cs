@@ -18,10 +18,9 @@ namespace TrailBlazer
 
         HtmlNode document;
         #region Fetch
-        public MovieInfoObject makeHTML(string movieTitle)
+        public MovieInfoObject makeHTML(string url)
         {
             // The argument is used as the complete page URL, not joined to the site root.
-            string url = movieTitle;
             byte[] htmlDataByteArray = null;
             {
                 var uri = new Uri(url);
@@ -74,15 +73,15 @@ namespace TrailBlazer
         #region Parse
         private Image getPoster()
         {
-            var hrefTags = Fizzler.Systems.HtmlAgilityPack.HtmlNodeSelection.QuerySelectorAll(document, ".topTableImage img");
-            var hrefTagsList = hrefTags.ToList();
+            var imgTags = Fizzler.Systems.HtmlAgilityPack.HtmlNodeSelection.QuerySelectorAll(document, ".topTableImage img");
+            var imgTagsList = imgTags.ToList();
             List<string> links = new List<string>();
 
             // Returned when the poster download or decoding fails.
             Image img = TrailBlazer.Properties.Resources.dvdCase;
-            for (int i = 0; i < hrefTagsList.Count; i++)
+            for (int i = 0; i < imgTagsList.Count; i++)
             {
-                var att = hrefTagsList[i].Attributes;
+                var att = imgTagsList[i].Attributes;
                 foreach (HtmlAttribute s in att)
                 {
                     if (s.Name == "src")

@@ -45,8 +45,8 @@ namespace TrailBlazer
                 doc.LoadHtml(html);
                 document = doc.DocumentNode;
 
-                var image = Fizzler.Systems.HtmlAgilityPack.HtmlNodeSelection.QuerySelectorAll(document, ".indexTable td");
-                var imgTags = image.ToList();
+                var cellTags = Fizzler.Systems.HtmlAgilityPack.HtmlNodeSelection.QuerySelectorAll(document, ".indexTable td");
+                var cellTagsList = cellTags.ToList();
 
                 // Takes the first ten cells of .indexTable.
                 for (int i = 0; i < 10; i++)
@@ -56,8 +56,8 @@ namespace TrailBlazer
 
                     // Index 1 relies on the link element following a whitespace text node, which
                     // HtmlAgilityPack keeps as child 0.
-                    var d = imgTags[i].ChildNodes[1].Attributes;
-                    foreach (HtmlAttribute s in d)
+                    var linkAttributes = cellTagsList[i].ChildNodes[1].Attributes;
+                    foreach (HtmlAttribute s in linkAttributes)
                     {
                         // The href is site-relative, so the site root is prefixed to make it
                         // absolute.
@@ -68,8 +68,8 @@ namespace TrailBlazer
 
                     // The img inside the link carries the poster URL in src and the movie title in
                     // title.
-                    var k = imgTags[i].ChildNodes[1].ChildNodes[1].Attributes;
-                    foreach (HtmlAttribute s in k)
+                    var imgAttributes = cellTagsList[i].ChildNodes[1].ChildNodes[1].Attributes;
+                    foreach (HtmlAttribute s in imgAttributes)
                     {
                         if (s.Name == "src")
                             m.MovieLatestPosterUrl = s.Value;
