@@ -8,8 +8,9 @@ using Xunit;
 namespace TrailBlazer.Tests
 {
     /// <summary>
-    /// Jobs 2 to 4 against stubs/TrailerSite, started once for the test run and reached as a proxy,
-    /// with Definition read from the program's App.config ("Best Available").
+    /// The movie lookups and the newest trailers against stubs/TrailerSite, started once for the
+    /// test run and reached as a proxy, with Definition read from the program's App.config
+    /// ("Best Available").
     /// </summary>
     public class FetchTests
     {
